@@ -35,9 +35,8 @@ namespace VCSCompReg
 
             Console.Write("Drücken Sie 'N' für Abbruch 'J' zum Starten: ");
 
-            // Any answer other than "j" or "J" cancels; ReadLine returns null at end of input,
-            // which makes ToLower throw.
-            if (Console.ReadLine().ToLower() != "j")
+            // Any answer other than "j" or "J" cancels, as does the end of input (ReadLine returns null).
+            if (Console.ReadLine()?.ToLower() != "j")
             {
                 return;
             }
