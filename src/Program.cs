@@ -95,9 +95,9 @@ namespace VCSCompReg
         private static void GetInstallPath()
         {
             // On 64-bit Windows the key is read under WOW6432Node, where 32-bit setups write their
-            // HKLM\SOFTWARE entries; the verbatim strings keep the doubled backslashes as written.
+            // HKLM\SOFTWARE entries.
             RegistryKey syratoKey = Registry.LocalMachine.OpenSubKey(
-                Environment.Is64BitOperatingSystem ? @"SOFTWARE\\WOW6432Node\\SYRATO\\9000\\$ksrsetup$" : @"SOFTWARE\\SYRATO\\9000\\$ksrsetup$");
+                Environment.Is64BitOperatingSystem ? "SOFTWARE\\WOW6432Node\\SYRATO\\9000\\$ksrsetup$" : "SOFTWARE\\SYRATO\\9000\\$ksrsetup$");
 
             if (syratoKey == null)
             {
